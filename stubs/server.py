@@ -36,6 +36,7 @@ def load_wikis():
 
 
 REVISIONS = load_wikis()
+BY_ID = {site: {str(entry[1]['id']): entry for entry in revisions} for site, revisions in REVISIONS.items()}
 
 
 def diff_rows(old, new):
@@ -91,7 +92,7 @@ def api(site, q):
             answer['continue'] = {'uccontinue': '%s|%d' % rows[limit][0], 'continue': '-||'}
         return answer
     if q.get('prop') == 'revisions' and 'revids' in q:
-        byid = {str(rev['id']): (page, rev, before) for page, rev, before in revisions}
+        byid = BY_ID.get(site, {})
         pages, bad = {}, {}
         for revid in q['revids'].split('|'):
             if revid not in byid:
