@@ -58,8 +58,9 @@ def diff_rows(old, new):
 
 
 def timestamp(value):
-    """The API's timestamp form of "yyyy-MM-dd HH:mm:ss" or of a timestamp already in that form."""
-    return value.replace(' ', 'T').rstrip('Z') + 'Z' if value else None
+    """The API's timestamp form of "yyyy-MM-dd HH:mm:ss" or of a timestamp already in that form; ValueError else."""
+    return datetime.datetime.strptime(value.replace('T', ' ').rstrip('Z'), '%Y-%m-%d %H:%M:%S').strftime(
+        '%Y-%m-%dT%H:%M:%SZ') if value else None
 
 
 def api(site, q):
@@ -72,7 +73,10 @@ def api(site, q):
         return {'batchcomplete': '', 'query': {'users': users}}
     if q.get('list') == 'usercontribs':
         older = q.get('ucdir', 'older') == 'older'
-        start, end = timestamp(q.get('ucstart')), timestamp(q.get('ucend'))
+        try:
+            start, end = timestamp(q.get('ucstart')), timestamp(q.get('ucend'))
+        except ValueError:
+            return {'error': {'code': 'badtimestamp', 'info': 'Invalid value for a timestamp parameter.'}}
         first, last = (end, start) if older else (start, end)
         namespaces = q.get('ucnamespace')
         namespaces = {int(n) for n in namespaces.split('|')} if namespaces else None
