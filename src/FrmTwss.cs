@@ -842,7 +842,7 @@ namespace twss {
         dtpStart.Value = Settings.Default.StartDate;
       }
       catch (Exception) {
-        dtpStart.Value = Convert.ToDateTime("1/15/2001");
+        dtpStart.Value = Convert.ToDateTime("1/15/2001", System.Globalization.CultureInfo.InvariantCulture);
       }
 
       try {
@@ -915,10 +915,11 @@ namespace twss {
     }
 
     /// <summary>
-    /// Formats with a fixed pattern, so the result does not vary with the UI culture's date format.
+    /// Formats with a fixed pattern in the invariant culture, so neither the separators nor the
+    /// calendar vary with the user's culture.
     /// </summary>
     private static string SqlDate(DateTime dt) {
-      return Convert.ToDateTime(dt).ToString("yyyy-MM-dd HH:mm:ss");
+      return Convert.ToDateTime(dt).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     private void exitToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -16,13 +17,15 @@ namespace twss.Tests {
   /// </summary>
   public class FormTests {
     // Mono's WindowsFormsSynchronizationContext posts to the first thread that used it, so every
-    // window of these tests runs on this one thread.
+    // window of these tests runs on this one thread. Its culture writes times as 10.15.00 and dates
+    // day first, as a user's may.
     private static readonly BlockingCollection<Action> Work = StartWindowThread();
 
     private static BlockingCollection<Action> StartWindowThread() {
       var work = new BlockingCollection<Action>();
       var thread = new Thread(() => {
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("fi-FI");
         foreach (Action action in work.GetConsumingEnumerable()) {
           action();
         }
@@ -31,6 +34,13 @@ namespace twss.Tests {
       thread.IsBackground = true;
       thread.Start();
       return work;
+    }
+
+    private static ApplicationSettingsBase Settings {
+      get {
+        return (ApplicationSettingsBase)typeof(FrmTwss).Assembly.GetType("twss.Properties.Settings")
+            .GetProperty("Default").GetValue(null);
+      }
     }
 
     private static void OnWindow(Action<FrmTwss> body) {
@@ -109,8 +119,11 @@ namespace twss.Tests {
 
     [Fact]
     public void StartShowsVersionWikisAndWritesProfile() {
+      // No start date is kept before the first exit.
+      Settings["StartDate"] = default(DateTime);
       OnWindow(form => {
         Assert.Equal("That's what she said 1.0.0", form.Text);
+        Assert.Equal(new DateTime(2001, 1, 15), Get<DateTimePicker>(form, "dtpStart").Value.Date);
         var wikis = Get<ComboBox>(form, "cmbWiki");
         Assert.Equal("--Popular Wikis--", wikis.Items[0]);
         Assert.Contains("--All Wikis--", wikis.Items.Cast<string>());
@@ -137,9 +150,7 @@ namespace twss.Tests {
         talk.SelectedItems.Add(talk.Items[1]);
         Click(form, "fileToolStripMenuItem", "exitToolStripMenuItem");
       });
-      var settings = (ApplicationSettingsBase)typeof(FrmTwss).Assembly.GetType("twss.Properties.Settings")
-          .GetProperty("Default").GetValue(null);
-      settings.Reload();
+      Settings.Reload();
       OnWindow(form => {
         Assert.Equal("Bob", Get<TextBox>(form, "txtUser").Text);
         Assert.Equal("dewiki", Get<ComboBox>(form, "cmbWiki").SelectedItem);
