@@ -439,10 +439,11 @@ namespace twss {
         // SearchTarget. If no radio is checked this throws, and the outer catch reports it.
         var searchType = (SearchTarget)groupTarget.Controls.OfType<RadioButton>().FirstOrDefault(x => x.Checked).Tag;
 
-        // While a search runs, the same button acts as Cancel. Cancelling here resets the form,
-        // and the running search then leaves through its OperationCanceledException handler.
+        // While a search runs, the same button acts as Cancel. The running search then leaves
+        // through its OperationCanceledException handler, which resets the form and clears _cts.
         if (_cts != null) {
           _cts.Cancel();
+          return;
         }
         else {
           int contribCount = 0;
@@ -603,6 +604,9 @@ namespace twss {
       }
       catch (Exception ex) {
         MessageBox.Show(ex.ToString());
+        // A failed search has stopped, so the button starts the next one again.
+        _cts = null;
+        SetSearchStatus(SearchStatus.Ready);
       }
     }
 

@@ -212,6 +212,8 @@ namespace twss.Tests {
         button.PerformClick();
         WaitFor(() => Get<Label>(form, "lblStatus").Text == "Processing diffs" && Get<DataGridView>(form, "dgResults").RowCount > 0);
         Assert.Equal("Cancel", button.Text);
+        // A second click before the search has stopped only cancels again.
+        button.PerformClick();
         button.PerformClick();
         WaitFor(() => button.Text == "Go");
         Assert.InRange(Get<DataGridView>(form, "dgResults").RowCount, 1, 619);
