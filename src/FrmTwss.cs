@@ -513,7 +513,6 @@ namespace twss {
           pBar.Maximum = max;
 
           var dgStore = new List<DataGridValue>();
-          int tx = 0;
           int chunk = 1;
 
           lblStatus.Text = "Processing diffs";
@@ -546,10 +545,8 @@ namespace twss {
                   chunk = 1;
                 }
 
-                float p = ((float)cbItem.Total / (float)max) * 100.0F;
                 pBar.Value = cbItem.Total;
                 pBar.CustomText = String.Format("{0}/{1}", cbItem.Total, max);
-                tx = cbItem.Total;
               }, found => {
                 try {
                   matches++;
