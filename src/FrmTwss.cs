@@ -552,13 +552,13 @@ namespace twss {
                   matches++;
                   // Links to the difference between this revision and the one before it, in the
                   // form diff=prev&oldid=<revision id>.
-                  string oldid = String.Format("http://{0}.wikipedia.org", SelectedWikiSite()) +
+                  string diffUrlFormat = String.Format("http://{0}.wikipedia.org", SelectedWikiSite()) +
                                  "/w/index.php?diff=prev&oldid={0}";
-                  string diff = String.Format(oldid, found.RevisionId);
+                  string diffUrl = String.Format(diffUrlFormat, found.RevisionId);
 
                   lblTotal.Text = MatchString(matches);
 
-                  var dgResult = new DataGridValue(diff, found.Title, found.TimeStamp, found.RevisionId);
+                  var dgResult = new DataGridValue(diffUrl, found.Title, found.TimeStamp, found.RevisionId);
 
                   dgStore.Add(dgResult);
 
