@@ -498,7 +498,7 @@ namespace twss {
           try {
             diffsFound = await api.GetContributionsAsync(query, total => {
               pBar.Value = total;
-              pBar.CustomText = string.Format("{0} of {1}", total.ToString(), contribCount);
+              pBar.CustomText = string.Format("{0} of {1}", total, contribCount);
               pBar.Refresh();
             }, _cts.Token);
           }
@@ -920,7 +920,7 @@ namespace twss {
     /// calendar vary with the user's culture.
     /// </summary>
     private static string SqlDate(DateTime dt) {
-      return Convert.ToDateTime(dt).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+      return dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     private void exitToolStripMenuItem_Click(object sender, EventArgs e) {
