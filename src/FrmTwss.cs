@@ -981,9 +981,7 @@ namespace twss {
     private System.Version getLocalVersion() {
       Assembly assembly = Assembly.GetExecutingAssembly();
       FileVersionInfo item = FileVersionInfo.GetVersionInfo(assembly.Location);
-      System.Version thisver = new System.Version(item.ProductVersion);
-
-      return thisver;
+      return new System.Version(item.ProductVersion);
     }
 
     /// <summary>
@@ -1126,9 +1124,7 @@ namespace twss {
 
         try
         {
-          object output = INIFileParser.Profile.ReadProfile(IniFile(), typeof(TwssProfileInformation), section);
-
-          information = (TwssProfileInformation)output;
+          information = (TwssProfileInformation)INIFileParser.Profile.ReadProfile(IniFile(), typeof(TwssProfileInformation), section);
         }
         catch
         {
